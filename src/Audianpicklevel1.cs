@@ -1,0 +1,138 @@
+using UnityEngine;
+
+public class Audianpicklevel1 : MonoBehaviour {
+	
+	public GameObject Majic_Point;
+	public GameObject Audiance;
+	private GameObject Audiance1;
+	bool Destroy_Audiance_Majic;
+	bool Destroy_Audiance_Majic1;
+	bool Create_Audiance_Majic;
+	bool Create_Audiance_Majic1;
+	public GameObject Majic_Point1;
+	public AudioClip CoinSound;
+	public static int Dollars;
+	GameObject AudianceSet;
+	GameObject Navigator;
+	GameObject MainCamera;
+	public GameObject TruckLeftLight;
+	public GameObject TruckRightLight;
+	public GameObject LorryLights;
+	Texture SuccessfulTexture;
+	bool Successbool;
+	
+	// Use this for initialization
+	void Start () {
+		
+		LoadResources();
+		
+		Successbool = false;
+		TruckLeftLight.SetActive (false);
+		TruckRightLight.SetActive (false);
+		LorryLights.SetActive (false);
+		MainCamera = GameObject.FindGameObjectWithTag("MainCamera");
+		Navigator = GameObject.FindGameObjectWithTag("Navigator");
+		Audiance1 = GameObject.FindGameObjectWithTag("Audiance");
+		AudianceSet = GameObject.FindGameObjectWithTag("SetAudiance");
+		PlayerPrefs.SetInt("Dollars", 0);
+		PlayerPrefs.SetInt("Counter", 0);
+		PlayerPrefs.SetString("AudianceDropped", "False");
+		PlayerPrefs.SetString("AudianceDropped1", "False");
+		Create_Audiance_Majic1 = false;
+		Destroy_Audiance_Majic = false;
+		Create_Audiance_Majic = false;
+		Destroy_Audiance_Majic1 = false;
+		Majic_Point.SetActive(true); 
+		Majic_Point1.SetActive(false);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (Destroy_Audiance_Majic) {
+			Majic_Point.SetActive(false);
+			Audiance.SetActive(false);
+		}
+		if (Create_Audiance_Majic) {
+			Majic_Point1.SetActive(false);
+			Audiance1.SetActive(true);
+			Invoke("DisableCreate1",10.0f);
+			if (Navigator != null) {
+				Navigator.SetActive(false);
+			}
+		}
+	}
+	
+	void DisableCreate1 ()  {
+		Create_Audiance_Majic = false;
+		Audiance1.SetActive(false);
+	}
+	
+	void OnCollisionEnter(Collision collision){
+		if (collision.gameObject.tag == "Majic")
+		{
+			Camera.main.fieldOfView = 80.0f;
+			MainCamera.transform.Translate(0,300 * Time.smoothDeltaTime, 0);
+			MainCamera.transform.Rotate(0,300* Time.smoothDeltaTime,0.0f);
+			Invoke("EnableMajicBool",2.0f);
+		} 
+		else if (collision.gameObject.tag =="Majic1")
+		{
+			if (PlayerPrefs.GetInt ("Counter") == 1) {
+				Camera.main.fieldOfView = 80.0f;
+				MainCamera.transform.Translate (0, 300 * Time.smoothDeltaTime, 0);
+				MainCamera.transform.Rotate (0, 300 * Time.smoothDeltaTime, 0.0f);
+				Invoke ("EnableMajic1Bool", 2.0f);
+				Invoke ("EnableSuccess",4.0f);
+			}
+			
+		}	
+		else if (collision.gameObject.tag == "Truck") {
+			TruckLeftLight.SetActive (true);
+			TruckRightLight.SetActive (true);
+			Invoke ("EnableLight", 2.0f);
+			
+		}		
+		else if (collision.gameObject.tag == "Lorry") {
+			LorryLights.SetActive(true);
+			Invoke ("EnableLight1", 2.0f);
+		}			
+	}
+	void EnableSuccess() {
+		Successbool = true;
+		
+	}
+	void EnableLight() {
+		TruckLeftLight.SetActive (false);
+		TruckRightLight.SetActive (false);
+	}
+	void EnableLight1() {
+		LorryLights.SetActive(false);
+	}
+	void EnableMajicBool() {
+		Camera.main.fieldOfView = 50.0f;
+		PlayerPrefs.SetInt("Counter",1);
+		Destroy_Audiance_Majic = true;
+		Majic_Point1.SetActive(true);
+		AudianceSet.SetActive(true);
+	}
+	void EnableMajic1Bool() {
+		Camera.main.fieldOfView = 50.0f;
+		PlayerPrefs.SetInt("Counter",2);
+		PlayerPrefs.SetInt("Dollars", 10);
+		if (Time.frameCount %3== 0){
+			audio.PlayOneShot (CoinSound, 0.3F);
+		}
+		PlayerPrefs.SetString ("AudianceDropped", "True");
+		Create_Audiance_Majic = true;
+		AudianceSet.SetActive(false);
+	}
+	void LoadResources () {
+		SuccessfulTexture = Resources.Load("gamewinbg") as Texture;
+	}
+	
+	void OnGUI () {
+		if (Successbool == true) {
+			GUI.DrawTexture (new Rect (0, 0, Screen.width * 1, Screen.height * 1), SuccessfulTexture);	
+		}
+	}
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+
+/// <summary>
+/// Buttons that only set PlayerPrefs flags to 1. Nothing here resets them.
+/// </summary>
+public class DisplayAdsScript : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	void OnGUI(){
+		// Each button is 20% of the screen on each side. They sit in columns at x 0 and 50%, and
+		// rows at y 0, 40% and 80%.
+		if (GUI.Button (new Rect (0, 0,Screen.width*0.2f, Screen.height*0.2f), "Load")) {
+			PlayerPrefs.SetInt("Load",1);
+		}
+		if(GUI.Button (new Rect(Screen.width*0.5f, 0,Screen.width*0.2f, Screen.height*0.2f),"Pause")){
+			PlayerPrefs.SetInt("Pause",1);
+		}
+		if (GUI.Button (new Rect (0, Screen.height*0.4f,Screen.width*0.2f, Screen.height*0.2f), "Game Over")) {
+			PlayerPrefs.SetInt("GameOver",1);
+		}
+		if (GUI.Button (new Rect (Screen.width*0.5f, Screen.height*0.4f,Screen.width*0.2f, Screen.height*0.2f), "Level Clear")) {
+			PlayerPrefs.SetInt("LevelClear",1);
+		}
+		if(GUI.Button (new Rect(0, Screen.height*0.8f,Screen.width*0.2f, Screen.height*0.2f),"Reward Video")){
+			PlayerPrefs.SetInt("RewardVideo",1);
+		}
+	}
+}
