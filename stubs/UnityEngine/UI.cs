@@ -1,0 +1,5 @@
+// Engine stand-in for Unity: the UnityEngine.UI namespace, which three scripts import but use nothing of.
+namespace UnityEngine.UI
+{
+	internal static class Namespace { }
+}
