@@ -33,7 +33,7 @@ public class AnimationList : MonoBehaviour {
 
                    ragdoll = (GameObject)Instantiate(audienceRagd, gameObject.transform.position, gameObject.transform.rotation);
 
-                Destroy (gameObject);
+                gameObject.SetActive (false);
 
                 Invoke ("GameOverDeath", 3.0f);
                 gameOver2 = true;

@@ -28,12 +28,12 @@ public class DieMafia : MonoBehaviour {
 		if(oneTime){
 			distance = Vector3.Distance (player.gameObject.transform.position, gameObject.transform.position);
 			if(distance<2f){
-				// The copy is spawned at this object's pose before Destroy removes the original.
+				// The copy is spawned at this object's pose before the original is switched off.
 				GameObject tempMafia=(GameObject)Instantiate(mafia,gameObject.transform.position,transform.rotation);
 				labels.enabled=false;
 				// The game over fires after 3 seconds, while the spawned copy stays for 6.
 				Invoke("GameOver",3f);
-				Destroy(gameObject);
+				gameObject.SetActive(false);
 				Destroy(tempMafia,6f);
 			}
 		}
