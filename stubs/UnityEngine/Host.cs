@@ -33,6 +33,8 @@ namespace UnityEngine
 			GUI.color = Color.white;
 			Debug.lines.Clear ();
 			AudioListener.volume = 1;
+			Handheld.activityIndicatorShown = false;
+			Handheld.activityIndicatorStyle = AndroidActivityIndicatorStyle.DontShow;
 		}
 
 		/// <summary>Loads a scene at once, as the engine does at start.</summary>

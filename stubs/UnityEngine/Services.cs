@@ -106,8 +106,8 @@ namespace UnityEngine
 
 	public static class Handheld
 	{
-		public static AndroidActivityIndicatorStyle activityIndicatorStyle { get; private set; } = AndroidActivityIndicatorStyle.DontShow;
-		public static bool activityIndicatorShown { get; private set; }
+		public static AndroidActivityIndicatorStyle activityIndicatorStyle { get; internal set; } = AndroidActivityIndicatorStyle.DontShow;
+		public static bool activityIndicatorShown { get; internal set; }
 		public static void SetActivityIndicatorStyle (AndroidActivityIndicatorStyle style) { activityIndicatorStyle = style; Debug.Log ("Activity indicator style " + style); }
 		public static void StartActivityIndicator () { activityIndicatorShown = true; Debug.Log ("Activity indicator started"); }
 	}
