@@ -37,7 +37,6 @@ namespace UnityEngine
 		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public static float Dot (Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross (Vector3 a, Vector3 b) { return new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
-		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01 (t); return a + (b - a) * t; }
 		public static Vector3 MoveTowards (Vector3 current, Vector3 target, float maxDelta)
 		{
 			Vector3 d = target - current;
@@ -99,11 +98,6 @@ namespace UnityEngine
 		public static Quaternion LookRotation (Vector3 forward) { return LookRotation (forward, Vector3.up); }
 		public static Quaternion Slerp (Quaternion a, Quaternion b, float t) { return From (SN.Quaternion.Slerp (a.N, b.N, Mathf.Clamp01 (t))); }
 		public static Quaternion Inverse (Quaternion q) { return From (SN.Quaternion.Inverse (q.N)); }
-		public static float Angle (Quaternion a, Quaternion b)
-		{
-			float d = Math.Min (Math.Abs (SN.Quaternion.Dot (a.N, b.N)), 1f);
-			return (float)Math.Acos (d) * 2f * Mathf.Rad2Deg;
-		}
 		public static Quaternion operator * (Quaternion a, Quaternion b) { return From (a.N * b.N); }
 		public static Vector3 operator * (Quaternion q, Vector3 v) { return Vector3.From (SN.Vector3.Transform (v.N, q.N)); }
 		public override string ToString () { return eulerAngles.ToString (); }
@@ -113,7 +107,6 @@ namespace UnityEngine
 	{
 		internal SN.Matrix4x4 m; // row-vector convention: a point p maps to p * m
 		internal Matrix4x4 (SN.Matrix4x4 m) { this.m = m; }
-		public static Matrix4x4 identity { get { return new Matrix4x4 (SN.Matrix4x4.Identity); } }
 		public static Matrix4x4 TRS (Vector3 pos, Quaternion q, Vector3 s)
 		{
 			return new Matrix4x4 (SN.Matrix4x4.CreateScale (s.N) * SN.Matrix4x4.CreateFromQuaternion (q.N) * SN.Matrix4x4.CreateTranslation (pos.N));
@@ -130,7 +123,6 @@ namespace UnityEngine
 		public const float Rad2Deg = 180f / PI;
 		public static float Floor (float f) { return (float)Math.Floor (f); }
 		public static float Abs (float f) { return Math.Abs (f); }
-		public static float Sin (float f) { return (float)Math.Sin (f); }
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01 (float v) { return Clamp (v, 0, 1); }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
@@ -143,13 +135,6 @@ namespace UnityEngine
 		static readonly System.Random rng = new System.Random ();
 		public static float Range (float min, float max) { return min + (float)rng.NextDouble () * (max - min); }
 		public static int Range (int min, int max) { return max <= min ? min : rng.Next (min, max); }
-		public static Vector3 insideUnitSphere {
-			get {
-				Vector3 v;
-				do v = new Vector3 (Range (-1f, 1f), Range (-1f, 1f), Range (-1f, 1f)); while (v.magnitude > 1);
-				return v;
-			}
-		}
 	}
 
 	public struct Color
@@ -175,10 +160,6 @@ namespace UnityEngine
 	{
 		public float x, y, width, height;
 		public Rect (float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-		public float xMin { get { return x; } }
-		public float yMin { get { return y; } }
-		public float xMax { get { return x + width; } }
-		public float yMax { get { return y + height; } }
 		public Vector2 center { get { return new Vector2 (x + width / 2, y + height / 2); } }
 		public bool Contains (Vector2 p) { return p.x >= x && p.x < x + width && p.y >= y && p.y < y + height; }
 		public bool Contains (Vector3 p) { return Contains ((Vector2)p); }

@@ -47,7 +47,6 @@ namespace UnityEngine
 		public static bool GetKeyDown (KeyCode key) { return down.Contains (key); }
 		public static bool anyKey { get { return held.Count > 0 || down.Count > 0 || touchList.Count > 0 || tapped; } }
 		public static Touch[] touches { get { return touchList.ToArray (); } }
-		public static int touchCount { get { return touchList.Count; } }
 		internal static void EndFrame () { down.Clear (); touchList.Clear (); tapped = false; }
 	}
 

@@ -49,8 +49,6 @@ namespace UnityEngine
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler (value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public void Translate (float x, float y, float z) { position += rotation * new Vector3 (x, y, z); }
 		public void Rotate (float x, float y, float z) { Rotate (x, y, z, Space.Self); }
