@@ -59,10 +59,13 @@ namespace UnityEngine
 	public class Mesh : Object
 	{
 		public Vector3[] vertices = new Vector3 [0];
-		/// <summary>Each instance's vertices moved by its matrix.</summary>
+		/// <summary>Each instance's vertices moved by its matrix; an instance without a mesh is logged and skipped, as Unity does.</summary>
 		public void CombineMeshes (CombineInstance[] combine)
 		{
-			vertices = combine.SelectMany (c => c.mesh.vertices.Select (v => c.transform.MultiplyPoint3x4 (v))).ToArray ();
+			for (int i = 0; i < combine.Length; i++)
+				if (combine [i].mesh == null)
+					Debug.Log ("Combine mesh instance " + i + " is null.");
+			vertices = combine.Where (c => c.mesh != null).SelectMany (c => c.mesh.vertices.Select (v => c.transform.MultiplyPoint3x4 (v))).ToArray ();
 		}
 	}
 
