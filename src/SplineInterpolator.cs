@@ -22,21 +22,19 @@ public class SplineInterpolator : MonoBehaviour
 
 	/// <summary>
 	/// Takes the nodes, starts the run from the first node and places the object there. AUTO makes up
-	/// the end points by extending the first and last segments, AUTOCLOSED returns to the first node
-	/// and EXPLICIT only passes the first and last nodes to shape the ends.
+	/// the end points by extending the first and last segments; AUTOCLOSED returns to the first node.
 	/// </summary>
 	public void SetupSpline (SplineController owner, Transform[] nodes, eEndPointsMode endPoints)
 	{
 		controller = owner;
 		elapsed = 0.0f;
 		running = false;
-		int first = endPoints == eEndPointsMode.EXPLICIT ? 1 : 0;
-		int count = endPoints == eEndPointsMode.EXPLICIT ? nodes.Length - 2 : nodes.Length;
+		int count = nodes.Length;
 		if (count < 2) {
 			// One node is a place to stand, not a path.
 			if (count == 1) {
-				transform.position = nodes [first].position;
-				transform.rotation = nodes [first].rotation;
+				transform.position = nodes [0].position;
+				transform.rotation = nodes [0].rotation;
 			}
 			return;
 		}
@@ -45,14 +43,11 @@ public class SplineInterpolator : MonoBehaviour
 		points = new Vector3[pathCount + 2];
 		rotations = new Quaternion[pathCount];
 		for (int i = 0; i < pathCount; i++) {
-			Transform node = nodes [first + i % count];
+			Transform node = nodes [i % count];
 			points [i + 1] = node.position;
 			rotations [i] = node.rotation;
 		}
-		if (endPoints == eEndPointsMode.EXPLICIT) {
-			points [0] = nodes [0].position;
-			points [pathCount + 1] = nodes [nodes.Length - 1].position;
-		} else if (closed) {
+		if (closed) {
 			points [0] = nodes [count - 1].position;
 			points [pathCount + 1] = nodes [1].position;
 		} else {
