@@ -19,7 +19,7 @@ namespace UnityEngine
 			Application.pendingLevel = -1;
 			Application.quit = false;
 			Application.urls.Clear ();
-			Application.targetFrameRate = -1;
+			Application.frameRate = -1;
 			Application.loadedLevel = 0;
 			Application.loadedLevelName = null;
 			Time.Reset ();

@@ -75,7 +75,8 @@ namespace UnityEngine
 		internal static int pendingLevel = -1;
 		internal static bool quit;
 		internal static readonly List<string> urls = new List<string> ();
-		public static int targetFrameRate = -1;
+		internal static int frameRate = -1;
+		public static int targetFrameRate { get { return frameRate; } set { frameRate = value; Debug.Log ("Target frame rate " + value); } }
 		public static int loadedLevel { get; internal set; }
 		public static string loadedLevelName { get; internal set; }
 		/// <summary>At the end of the frame every scene object goes and the host's builder makes scene i.</summary>
