@@ -88,7 +88,7 @@ namespace UnityEngine
 					f.SetValue (o, string.Empty);
 				else if (t.IsArray)
 					f.SetValue (o, Array.CreateInstance (t.GetElementType (), 0));
-				else if (t == typeof (GUIStyle) || (t.IsClass && t.IsSerializable && !typeof (Delegate).IsAssignableFrom (t))) {
+				else if (t == typeof (GUIStyle) || (t.IsClass && t.IsDefined (typeof (SerializableAttribute), false) && !typeof (Delegate).IsAssignableFrom (t))) {
 					object value = Activator.CreateInstance (t);
 					Serialize (value);
 					f.SetValue (o, value);
