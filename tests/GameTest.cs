@@ -60,4 +60,13 @@ public abstract class GameTest
 	}
 
 	protected static bool Logged (string line) { return Debug.lines.Any (l => l.Contains (line)); }
+
+	/// <summary>Whether the last frame drew the texture of that name.</summary>
+	protected static bool Shown (string texture) { return Drawn ("Texture").Any (d => d.texture != null && d.texture.name == texture); }
+
+	/// <summary>Taps the car's get in / get out button, drawn within 10 units of the man.</summary>
+	protected static void TapCar () { Host.Tap (1190, 342); Host.Frame (); }
+
+	/// <summary>Moves an object, as walking or driving would, and runs a frame.</summary>
+	protected static void Put (GameObject g, float x, float z) { g.transform.position = new Vector3 (x, 0, z); Host.Frame (); }
 }

@@ -67,19 +67,16 @@ public abstract class LateMissionScene : GameTest
 		return mover;
 	}
 
-	/// <summary>The car's get in / get out button, drawn within 10 units of the man.</summary>
-	protected static void CarButton () { Host.Tap (1190, 342); Host.Frame (); }
 	/// <summary>The blast button of PushingtheButton and blowtheTruck.</summary>
 	protected static void Blast () { Host.Tap (100, 400); Host.Frame (); }
 	protected static bool BlastButton () { return Drawn ("Button").Exists (b => b.rect.x == Screen.width * .05f); }
 
-	protected static void Place (GameObject g, float x, float z) { g.transform.position = new Vector3 (x, 0, z); Host.Frame (); }
-	protected void Drive (float z) { Place (car, 0, z); }
+	protected void Drive (float z) { Put (car, 0, z); }
 
 	/// <summary>Runs frames for seconds with the car gap units behind what drives along z.</summary>
 	protected void Follow (GameObject what, float gap, float seconds)
 	{
 		for (float t = 0; t < seconds; t += 1 / 30f)
-			Place (car, 0, what.transform.position.z - gap);
+			Put (car, 0, what.transform.position.z - gap);
 	}
 }

@@ -25,7 +25,7 @@ public class Level10Tests : LateMissionScene
 			labels.timerClass = timer.gameObject;
 		});
 		Assert.Contains ("Get into the Car and\nKill the Gangster's Daughter", Labels ());
-		CarButton ();
+		TapCar ();
 		Assert.Contains ("Reach the Target", Labels ());
 		Drive (90);
 		Assert.Contains ("Kill her with the Car", Labels ());

@@ -29,7 +29,7 @@ public class Level6Tests : LateMissionScene
 			labels.navigator = navigator;
 		});
 		Assert.Contains ("Get In to the Car", Labels ());
-		CarButton ();
+		TapCar ();
 		Assert.Contains ("Reach the car before Politician Leaves!", Labels ());
 		Drive (100);
 		Assert.Equal (0, PlayerPrefs.GetInt ("EnableControls"));

@@ -29,11 +29,11 @@ public class Level7Tests : LateMissionScene
 			button.buttons = buttons;
 		});
 		Assert.Contains ("Reach the building and Bomb it!!", Labels ());
-		CarButton ();
+		TapCar ();
 		Drive (80);
 		Assert.Contains ("Get Out of the Car and Bomb the Building", Labels ());
-		CarButton ();
-		Place (man, 0, 99);
+		TapCar ();
+		Put (man, 0, 99);
 		Assert.False (man.activeSelf);
 	}
 
@@ -42,8 +42,8 @@ public class Level7Tests : LateMissionScene
 	{
 		Plant ();
 		Host.Run (3.1f);
-		Place (man, 1, 80);
-		CarButton ();
+		Put (man, 1, 80);
+		TapCar ();
 		Assert.Contains ("Get Out From Blast Radius and\npush the button", Labels ());
 		Assert.False (BlastButton ());
 		Drive (30);
@@ -57,9 +57,9 @@ public class Level7Tests : LateMissionScene
 		Assert.False (BlastButton ());
 		Drive (-200);
 		Assert.Contains ("Get Out of the Car", Labels ());
-		CarButton ();
+		TapCar ();
 		Assert.Contains ("Move to the Target Area", Labels ());
-		Place (man, 0, -100);
+		Put (man, 0, -100);
 		Assert.True (GUIManager.missionComplete);
 	}
 
@@ -69,7 +69,7 @@ public class Level7Tests : LateMissionScene
 		Plant ();
 		Host.Run (3.1f);
 		Assert.Contains ("Get to the Car and Move Out", Labels ());
-		Place (man, 0, 30);
+		Put (man, 0, 30);
 		Assert.Contains ("Push the Button Now", Labels ());
 		Assert.False (BlastButton ());
 	}

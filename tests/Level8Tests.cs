@@ -23,7 +23,7 @@ public class Level8Tests : LateMissionScene
 	{
 		Build (60);
 		Assert.Contains ("Get in to the Car Quickly!!", Labels ());
-		CarButton ();
+		TapCar ();
 		Host.Frame ();
 		Assert.Contains ("Get to the Paint Shop and Change the Color of the\nCar Be aware of the Cops", Labels ());
 		Drive (85);
@@ -48,7 +48,7 @@ public class Level8Tests : LateMissionScene
 	public void TimeRunningOutBeforeThePaintShopEndsTheGame ()
 	{
 		Build (3);
-		CarButton ();
+		TapCar ();
 		Host.Run (3);
 		Assert.True (GUIManager.gameOver);
 	}

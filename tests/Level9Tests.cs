@@ -37,13 +37,13 @@ public class Level9Tests : LateMissionScene
 	{
 		Build (60);
 		Assert.Contains ("Get into the Car and\nbomb the truck before it Leaves!", Labels ());
-		CarButton ();
+		TapCar ();
 		Drive (80);
 		Assert.Contains ("Get Out of the Car and Bomb the Truck", Labels ());
-		CarButton ();
-		Place (man, 0, 98);
+		TapCar ();
+		Put (man, 0, 98);
 		Host.Run (3.1f);
-		CarButton ();
+		TapCar ();
 	}
 
 	[Fact]

@@ -19,7 +19,7 @@ public class MenuTests : PlayerSceneTest
 		Play (1);
 	}
 
-	static bool OnLevels () { return Drawn ("Texture").Any (d => d.texture != null && d.texture.name == "levels"); }
+	static bool OnLevels () { return Shown ("levels"); }
 
 	[Fact]
 	public void LogsTheMenuOpensMoreAppsAndLoadsLevelOneFromTheLevelsScreen ()

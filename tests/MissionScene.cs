@@ -64,11 +64,4 @@ public abstract class MissionScene : GameTest
 	/// <summary>A prefab: kept under an inactive holder, so only its copies run.</summary>
 	protected GameObject Prefab (string name) { return Child (prefabs, name, null, 0, 0); }
 
-	/// <summary>Taps the car's get in / get out button.</summary>
-	protected static void TapCar () { Host.Tap (1190, 342); Host.Frame (); }
-
-	/// <summary>Moves an object, as walking or driving would, and runs a frame.</summary>
-	protected static void Put (GameObject g, float x, float z) { g.transform.position = new Vector3 (x, 0, z); Host.Frame (); }
-
-	protected static bool Shown (string dialog) { return Drawn ("Texture").Any (d => d.texture != null && d.texture.name == dialog); }
 }
