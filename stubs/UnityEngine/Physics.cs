@@ -51,7 +51,7 @@ namespace UnityEngine
 			return Scene.objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<Collider> ()).Where (c => c.enabled && !c.destroyed).ToList ();
 		}
 
-		static void Send (Collider to, Collider other, string message, object arg)
+		static void Send (Collider to, string message, object arg)
 		{
 			foreach (MonoBehaviour m in to.gameObject.components.OfType<MonoBehaviour> ().ToList ())
 				if (!m.destroyed && to.gameObject.activeInHierarchy)
@@ -73,14 +73,14 @@ namespace UnityEngine
 					bool first = !touching.Contains (pair);
 					if (a.isTrigger || b.isTrigger) {
 						if (first) {
-							Send (a, b, "OnTriggerEnter", b);
-							Send (b, a, "OnTriggerEnter", a);
+							Send (a, "OnTriggerEnter", b);
+							Send (b, "OnTriggerEnter", a);
 						}
-						Send (a, b, "OnTriggerStay", b);
-						Send (b, a, "OnTriggerStay", a);
+						Send (a, "OnTriggerStay", b);
+						Send (b, "OnTriggerStay", a);
 					} else if (first) {
-						Send (a, b, "OnCollisionEnter", new Collision { collider = b });
-						Send (b, a, "OnCollisionEnter", new Collision { collider = a });
+						Send (a, "OnCollisionEnter", new Collision { collider = b });
+						Send (b, "OnCollisionEnter", new Collision { collider = a });
 					}
 				}
 			touching = now;

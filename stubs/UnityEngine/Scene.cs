@@ -119,14 +119,10 @@ namespace UnityEngine
 			var copy = new GameObject (g.name) { tag = g.tag, active = g.active };
 			map [g] = copy;
 			map [g.transform] = copy.transform;
+			copy.transform.parent = parent;
 			copy.transform.localPosition = g.transform.localPosition;
 			copy.transform.localRotation = g.transform.localRotation;
 			copy.transform.localScale = g.transform.localScale;
-			if (parent != null) {
-				copy.transform.parent = parent;
-				copy.transform.localPosition = g.transform.localPosition;
-				copy.transform.localRotation = g.transform.localRotation;
-			}
 			foreach (Component c in g.components.Where (c => !(c is Transform) && !c.destroyed)) {
 				var cc = (Component)Activator.CreateInstance (c.GetType ());
 				cc.gameObject = copy;
