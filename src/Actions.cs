@@ -6,16 +6,12 @@ using UnityEngine;
 /// </summary>
 public class Actions : MonoBehaviour
 {
-	private Animator anim;
-
 	/// <summary>
 	/// Idle: the Animator's "Speed" goes to 0.
 	/// </summary>
 	public void Stay ()
 	{
-		if (GetAnimator () != null) {
-			anim.SetFloat ("Speed", 0.0f);
-		}
+		gameObject.GetComponent<Animator> ().SetFloat ("Speed", 0.0f);
 	}
 
 	/// <summary>
@@ -23,17 +19,6 @@ public class Actions : MonoBehaviour
 	/// </summary>
 	public void Sitting ()
 	{
-		if (GetAnimator () != null) {
-			anim.SetBool ("Sitting", true);
-		}
-	}
-
-	// Looked up when first needed, since callers may reach this before its Start has run.
-	Animator GetAnimator ()
-	{
-		if (anim == null) {
-			anim = gameObject.GetComponent<Animator> ();
-		}
-		return anim;
+		gameObject.GetComponent<Animator> ().SetBool ("Sitting", true);
 	}
 }

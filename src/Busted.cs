@@ -23,23 +23,7 @@ public class Busted : MonoBehaviour
 	// Update only runs while enabled, so a disabled Busted never busts.
 	void Update ()
 	{
-		if (busted) {
-			return;
-		}
-		// The tag lookup sees active objects only, so it is tried again until the car is found.
-		if (playerCar == null) {
-			playerCar = GameObject.FindGameObjectWithTag ("Player");
-			if (playerCar == null) {
-				return;
-			}
-		}
-		if (Vector3.Distance (transform.position, playerCar.transform.position) < 12.0f) {
-			if (enteringCollider == null) {
-				enteringCollider = FindObjectOfType (typeof(EnteringCollider)) as EnteringCollider;
-				if (enteringCollider == null) {
-					return;
-				}
-			}
+		if (!busted && Vector3.Distance (transform.position, playerCar.transform.position) < 12.0f) {
 			busted = true;
 			enteringCollider.Busted ();
 		}
