@@ -24,7 +24,6 @@ namespace UnityEngine
 			Application.loadedLevelName = null;
 			Time.Reset ();
 			PlayerPrefs.values.Clear ();
-			Input.held.Clear ();
 			Input.EndFrame ();
 			Input.acceleration = Vector3.zero;
 			GUI.drawn.Clear ();
@@ -63,9 +62,8 @@ namespace UnityEngine
 			Input.touchList.Add (new Touch { fingerId = Input.touchList.Count, position = new Vector2 (x, Screen.height - y), deltaPosition = new Vector2 (dx, dy), phase = phase });
 		}
 
-		/// <summary>A key pressed in the next frame; held keys stay down until released.</summary>
+		/// <summary>A key pressed in the next frame.</summary>
 		public static void Key (KeyCode key) { Input.down.Add (key); }
-		public static void Hold (KeyCode key, bool held) { if (held) Input.held.Add (key); else Input.held.Remove (key); }
 
 		public static bool quit { get { return Application.quit; } }
 		public static List<string> OpenedUrls { get { return Application.urls; } }

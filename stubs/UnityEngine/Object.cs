@@ -193,7 +193,6 @@ namespace UnityEngine
 		}
 		public void CancelInvoke () { Scene.invokes.RemoveAll (i => i.target == (object)this); }
 		public void CancelInvoke (string method) { Scene.invokes.RemoveAll (i => i.target == (object)this && i.method == method); }
-		public bool IsInvoking (string method) { return Scene.invokes.Any (i => i.target == (object)this && i.method == method); }
 
 		public Coroutine StartCoroutine (IEnumerator routine)
 		{

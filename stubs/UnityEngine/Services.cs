@@ -39,13 +39,13 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode> (), down = new HashSet<KeyCode> ();
+		internal static readonly HashSet<KeyCode> down = new HashSet<KeyCode> ();
 		internal static readonly List<Touch> touchList = new List<Touch> ();
 		internal static bool tapped;
 		public static Vector3 acceleration;
-		public static bool GetKey (KeyCode key) { return held.Contains (key) || down.Contains (key); }
+		public static bool GetKey (KeyCode key) { return down.Contains (key); }
 		public static bool GetKeyDown (KeyCode key) { return down.Contains (key); }
-		public static bool anyKey { get { return held.Count > 0 || down.Count > 0 || touchList.Count > 0 || tapped; } }
+		public static bool anyKey { get { return down.Count > 0 || touchList.Count > 0 || tapped; } }
 		public static Touch[] touches { get { return touchList.ToArray (); } }
 		internal static void EndFrame () { down.Clear (); touchList.Clear (); tapped = false; }
 	}
