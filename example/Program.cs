@@ -159,5 +159,6 @@ static class Program
 		Make ("Drop", "MagicEffectDest", 0, 85);
 		Make ("TerroristBag", "TerroristBag", 1, 85);
 		Make ("Labels").AddComponent<LabelsScript> ();
+		Make ("Ads").AddComponent<AdCallerScript> ().displayBanner = true;
 	}
 }

@@ -66,7 +66,6 @@ public class KidnappingScript : MonoBehaviour {
 			oneTime = false;
 		}
 		
-		// moving is never cleared, so this check runs every frame from then on.
 		if (moving) { ///moving the mafia towards the player
 			distance2 = Vector3.Distance(player.transform.position, enemy.transform.position);
 			if (distance2 > 5f){
@@ -85,6 +84,7 @@ public class KidnappingScript : MonoBehaviour {
 			else {
 				enemy.SetActive(false);
 				kidnappedMafia.SetActive(true);
+				moving = false;
 			}
 		}
 

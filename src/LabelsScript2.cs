@@ -110,6 +110,7 @@ public class LabelsScript2 : MonoBehaviour
 							
 						movement.enabled = false;
 						cameraComplete.SetActive (true);
+						oneTime = true;
 							
 							
 						Invoke ("LevelComplete", 5f);

@@ -28,6 +28,7 @@ public class LabelsScript4 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		oneTime=true;
+		MeasuringDistance.startMeasuring=false;
 		activateFinalPoint=false;
 		policeCarFront=GameObject.FindGameObjectWithTag("PoliceCarFront");
 		instantiateCar=FindObjectOfType(typeof(InstantiatePoliceCar)) as InstantiatePoliceCar;

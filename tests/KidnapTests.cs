@@ -5,7 +5,7 @@ using Xunit;
 /// <summary>Levels 2 and 3: kidnap the brother, take him to the drop.</summary>
 public class KidnapTests : MissionScene
 {
-	GameObject brother, handsUp, kidnapped, surrender;
+	GameObject brother, handsUp, kidnapped, surrender, gun;
 	Behaviour labels;
 
 	void Kidnap (Type script, int index)
@@ -24,7 +24,7 @@ public class KidnapTests : MissionScene
 			kidnapped = man.AddComponent<KidnappingScript> ().kidnappedMafia = Make ("Kidnapped");
 			dynamic l = labels = (Behaviour)Make ("Labels").AddComponent (script);
 			l.magicEffect = effect;
-			l.gunPlayer = Make ("GunPlayer");
+			l.gunPlayer = gun = Make ("GunPlayer");
 			l.lightOff = Make ("Light");
 			l.finalPointMafia = Make ("FinalPoint");
 		});
@@ -56,6 +56,8 @@ public class KidnapTests : MissionScene
 		Host.Run (5.1f);
 		Assert.True (Shown ("complete"));
 		Assert.True (man.activeSelf);
+		Assert.False (gun.activeSelf);
+		Assert.False (brother.activeSelf);
 	}
 
 	[Fact]

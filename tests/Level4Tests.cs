@@ -64,5 +64,9 @@ public class Level4Tests : MissionScene
 		Put (man, 0, 38);
 		Host.Run (6.5f);
 		Assert.True (Shown ("over"));
+		Host.Tap (640, 216); // Restart
+		Host.Frame ();
+		Host.Run (7);
+		Assert.False (Shown ("over"));
 	}
 }

@@ -12,7 +12,7 @@ public class StartTests : GameTest
 		var output = new StringWriter ();
 		TextReader stdin = Console.In;
 		TextWriter stdout = Console.Out;
-		Console.SetIn (new StringReader ("tap 600 300\nwait 0.1\n"));
+		Console.SetIn (new StringReader ("tap 600 300\nwait 0.1\ntap 1100 680\ntap 358 180\nkey Escape\ntap 620 240\n"));
 		Console.SetOut (output);
 		try {
 			Assembly.Load ("example").EntryPoint.Invoke (null, null);
@@ -27,5 +27,6 @@ public class StartTests : GameTest
 		Assert.True (Handheld.activityIndicatorShown);
 		Assert.Equal (AndroidActivityIndicatorStyle.Large, Handheld.activityIndicatorStyle);
 		Assert.Contains ("log: Analytics: LogScreen Main Menu", printed);
+		Assert.Contains ("log: In show ads", printed.Substring (printed.IndexOf ("== tap 620 240 -> scene 2 Level1")));
 	}
 }
