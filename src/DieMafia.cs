@@ -46,7 +46,7 @@ public class DieMafia : MonoBehaviour {
 			
 						float f = Mathf.Lerp (1, 0, Time.deltaTime * 10);
 						Debug.Log (f);
-						GUI.color = new Color (95, 11, 11, f);
+						GUI.color = new Color (95 / 255f, 11 / 255f, 11 / 255f, f);
 						GUI.Label (new Rect (Screen.width * 0.2f, Screen.height * 0.4f, Screen.width * 0.3f, Screen.height * 0.3f), "U killed the man!! GameOver", guiStyle);
 				}
 	}

@@ -95,7 +95,9 @@ public class LabelsScript10 : MonoBehaviour
 	}
 	void LevelComplete ()
 	{
-		cameraComplete.SetActive (false);
+		if (cameraComplete != null) {
+			cameraComplete.SetActive (false);
+		}
 		entering.Level2Complete ();
 	}
 	

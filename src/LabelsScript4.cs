@@ -63,7 +63,10 @@ public class LabelsScript4 : MonoBehaviour {
 
 	void LevelComplete()
 	{
-		cameraComplete.SetActive(false);
+		if(cameraComplete!=null)
+		{
+			cameraComplete.SetActive(false);
+		}
 		entering.Level2Complete();
 	}
 	

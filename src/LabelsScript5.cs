@@ -104,7 +104,10 @@ public class LabelsScript5 : MonoBehaviour {
 	
 	void LevelComplete()
 	{
-		cameraComplete.SetActive(false);
+		if(cameraComplete!=null)
+		{
+			cameraComplete.SetActive(false);
+		}
 		entering.Level2Complete();
 	}
 	

@@ -102,7 +102,7 @@ public class LabelsScript8 : MonoBehaviour
 
 	void ShowLoad ()
 	{
-		showLoading = !showLoading;
+		showLoading = false;
 	}
 
 	void StartMoving ()

@@ -52,11 +52,13 @@ public class MovePolice : MonoBehaviour
 						}
 						float distance = Vector3.Distance (transform.position, playerCar.transform.position);
 						
-						// The car holds still once it is within 10 units of the current point.
-						// Otherwise it drives there at 10 units/s and faces it.
+						// The car drives to the current point at 10 units/s and faces it. Within 10
+						// units it moves on to the next point, once that one has been sampled.
 						if (Vector3.Distance (transform.position, points [counter2]) > 10.0f) {
 								transform.position = Vector3.MoveTowards (transform.position, points [counter2], Time.smoothDeltaTime * 10.0f);
 								transform.LookAt (points [counter2]);
+						} else if (counter2 != counter - 1) {
+								counter2++;
 						}
 						
 				} else {

@@ -92,6 +92,7 @@ public class blowtheTruck : MonoBehaviour
                         // Hiding the button prevents a second blast from the same press sequence.
                         showButton = false;
                         gameOver = true;
+                        Invoke("GameOver", 4f);
                     }
                     else
                     {
@@ -110,16 +111,15 @@ public class blowtheTruck : MonoBehaviour
                     }
                
             }
-            // The result labels are drawn only while showButton is still true.
-            if (gameOver)
-            {
-                GUI.Label(new Rect(Screen.width * .15f, Screen.height * .15f, Screen.width * .3f, Screen.height * .1f), "You've blown the truck in the wrong Place", guiStyle);
-                Invoke("GameOver", 4f);
-            }
-            if (missionComplete)
-            {
-                GUI.Label(new Rect(Screen.width * .42f, Screen.height * .15f, Screen.width * .3f, Screen.height * .1f), "Mission Complete!!", guiStyle);
-            }
+        }
+        // The result labels stay drawn after the press has hidden the button.
+        if (gameOver)
+        {
+            GUI.Label(new Rect(Screen.width * .15f, Screen.height * .15f, Screen.width * .3f, Screen.height * .1f), "You've blown the truck in the wrong Place", guiStyle);
+        }
+        if (missionComplete)
+        {
+            GUI.Label(new Rect(Screen.width * .42f, Screen.height * .15f, Screen.width * .3f, Screen.height * .1f), "Mission Complete!!", guiStyle);
         }
         
     }

@@ -56,6 +56,18 @@ public class Level4Tests : MissionScene
 	}
 
 	[Fact]
+	public void ThePoliceCarGoesOnToThePlayersLaterPositions ()
+	{
+		Level4 (-100, 60);
+		Put (man, 0, 37.5f);
+		Host.Run (2.1f); // the first sample: the car where it was left, at (3, 0, 0)
+		Put (car, 203, 0);
+		Host.Run (13);
+		Assert.InRange (police.transform.position.x, 20, 190);
+		Assert.False (Shown ("over"));
+	}
+
+	[Fact]
 	public void APoliceCarCloseToThePlayerBustsHimOnlyOnceTheMoneyIsTaken ()
 	{
 		Level4 (-8, 60);

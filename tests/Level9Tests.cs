@@ -55,6 +55,7 @@ public class Level9Tests : LateMissionScene
 		Follow (truck, 30, 9);
 		Assert.Contains ("Blow the Truck Now!!", Labels ());
 		Blast ();
+		Host.Frame ();
 		Assert.Contains ("Mission Complete!!", Labels ());
 		Assert.True (fire.activeSelf);
 		Assert.Single (car.audio.played);
@@ -72,8 +73,10 @@ public class Level9Tests : LateMissionScene
 	{
 		Plant ();
 		Follow (truck, gap, 1);
-		if (blow)
+		if (blow) {
 			Blast ();
+			Host.Frame ();
+		}
 		Assert.Contains (label, Labels ());
 		Assert.False (GUIManager.gameOver);
 		float z = truck.transform.position.z;
