@@ -201,8 +201,7 @@ public class AudiancePick : MonoBehaviour {
         PlayerPrefs.SetInt("Counter", 2);
             PlayerPrefs.SetInt("Dollars", 10);
 
-        if(Time.frameCount % 3 == 0)
-            audio.PlayOneShot(CoinSound, 0.3f);
+        audio.PlayOneShot(CoinSound, 0.3f);
 
         PlayerPrefs.SetString("AudianceDropped", "True");
         Create_Audiance_Majic = true;

@@ -150,9 +150,7 @@ public class AudiancePick1 : MonoBehaviour {
 		Camera.main.fieldOfView = 50.0f;
 		PlayerPrefs.SetInt("Counter",2);
 		PlayerPrefs.SetInt("Dollars", 10);
-		if (Time.frameCount %3== 0){
 		audio.PlayOneShot (CoinSound, 0.3F);
-		}
 		PlayerPrefs.SetString ("AudianceDropped", "True");
 		Create_Audiance_Majic = true;
 		AudianceSet.SetActive(false);

@@ -69,6 +69,7 @@ public class CriminalPick3 : MonoBehaviour {
 			MainCamera.transform.Translate (0, 300 * Time.smoothDeltaTime, 0);
 			MainCamera.transform.Rotate (0, 300 * Time.smoothDeltaTime, 0.0f);
 			Criminal1.SetActive(true);
+			Criminal2.SetActive(true);
 			PlayerPrefs.SetString("AudianceDropped","True");
 			AudianceSet.SetActive(false);
 			Invoke("DropCriminal",1.0f);
@@ -80,7 +81,7 @@ public class CriminalPick3 : MonoBehaviour {
 			MainCamera.transform.Rotate (0, 300 * Time.smoothDeltaTime, 0.0f);
 			Criminal2.SetActive(false);
 			AudianceSet.SetActive(true);
-			PoliceCar.SetActive(false);
+			PoliceCar1.SetActive(false);
 			Invoke("PickCriminal1",1.0f);
 		} 
 		else if (collision.gameObject.tag == "Majic3") {

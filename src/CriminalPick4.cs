@@ -90,7 +90,7 @@ public class CriminalPick4 : MonoBehaviour {
 			MainCamera.transform.Translate (0, 300 * Time.smoothDeltaTime, 0);
 			MainCamera.transform.Rotate (0, 300 * Time.smoothDeltaTime, 0);
 			Criminal2.SetActive (false);
-			Criminal3.SetActive (true);
+			Criminal3.SetActive (false);
 			AudianceSet.SetActive (true);
 			PoliceCar1.SetActive (false);
 			Debug.Log ("In Majic2");
@@ -101,7 +101,7 @@ public class CriminalPick4 : MonoBehaviour {
 				Camera.main.fieldOfView = 80;
 				MainCamera.transform.Translate (0, 300 * Time.smoothDeltaTime, 0);
 				MainCamera.transform.Rotate (0, 300 * Time.smoothDeltaTime, 0);
-				Criminal3.SetActive (false);
+				Criminal3.SetActive (true);
 				PlayerPrefs.SetString ("AudianceDropped1", "True");
 				AudianceSet.SetActive (false);
 				Invoke ("DropCriminal1", 1f);

@@ -17,7 +17,7 @@ public class ExampleClass : MonoBehaviour
         for (int m = 0; m < meshFilters.Length; m++)
         {
             combineInstances[m].mesh = meshFilters[m].sharedMesh;
-            combineInstances[m].transform = meshFilters[m].transform.localToWorldMatrix;
+            combineInstances[m].transform = transform.worldToLocalMatrix * meshFilters[m].transform.localToWorldMatrix;
 
             // Disable all the child objects
             meshFilters[m].gameObject.SetActive(false);
@@ -25,8 +25,8 @@ public class ExampleClass : MonoBehaviour
 
         // Create a mesh that is a combination of all the others and finally show it.
         transform.GetComponent<MeshFilter>().mesh = new Mesh();
-        // The combined vertices are baked with each child's localToWorldMatrix, so they land in
-        // world space under this object's transform.
+        // Each child's vertices are baked into this object's local space, so the combined mesh,
+        // drawn with this object's transform, lies where the children were.
         transform.GetComponent<MeshFilter>().mesh.CombineMeshes(combineInstances);
         // Needed because the loop switched this object off along with its children.
         transform.gameObject.SetActive(true);

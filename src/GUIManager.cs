@@ -264,7 +264,7 @@ public class GUIManager : MonoBehaviour
 	/// </summary>
 	private void Load ()
 	{
-		Handheld.SetActivityIndicatorStyle (AndroidActivityIndicatorStyle.DontShow);
+		Handheld.SetActivityIndicatorStyle (AndroidActivityIndicatorStyle.Large);
 		Handheld.StartActivityIndicator ();
 	}
 }

@@ -106,7 +106,7 @@ public class MovementScript : MonoBehaviour
 								gameObject.animation.Play ("run");
 						}
 				}
-				if (touchDir.x < 0.0f || touchRotate.x < 0.0f) {		
+				else if (touchDir.x < 0.0f || touchRotate.x < 0.0f) {		
 						idleAnimation = false;
 						gameObject.transform.Rotate (0.0f, Time.deltaTime * moveRight * (touchDir.x + touchRotate.x * moveRightMobile), 0.0f);
 						if (walk) {

@@ -89,8 +89,8 @@ public class SwitchCars : MonoBehaviour {
 
 		PorscheBought = PlayerPrefs.GetInt("BoughtPorsche");
 
-		// GetKey is true on every held frame, so holding the key steps through a car each frame.
-		if(Input.GetKey(KeyCode.LeftArrow))
+		// GetKeyDown is true only on the frame the key goes down, so each press steps back one car.
+		if(Input.GetKeyDown(KeyCode.LeftArrow))
 		{
 			audio.PlayOneShot(TapSound);
 			Cars--;

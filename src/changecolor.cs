@@ -16,8 +16,8 @@ public class changecolor : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // With duration 2, PingPong climbs from 0 to 1 over one second, giving lerp 0 to 0.5.
-        float lerp = Mathf.PingPong(Time.time, duration / 2) / duration;
+        // PingPong climbs from 0 to duration and back, giving lerp 0 to 1 and back.
+        float lerp = Mathf.PingPong(Time.time, duration) / duration;
         // Reading material gives this renderer its own copy, so shared materials stay unchanged.
         rend.material.color = Color.Lerp(colorStart, colorEnd, lerp);
     }

@@ -30,6 +30,7 @@ public class AmbientTests : GameTest
 		var paint = With<Renderer> ("Paint");
 		var fade = paint.gameObject.AddComponent<changecolor> ();
 		fade.colorEnd = Color.white;
+		fade.duration = 4;
 		var back = With<bg> ("Background").transform;
 		PlayerPrefs.SetInt ("Sens", 3);
 		Input.acceleration = new Vector3 (0.5f, 0, 0);
@@ -63,7 +64,7 @@ public class AmbientTests : GameTest
 		Assert.True ((final.transform.forward + final.transform.position.normalized).magnitude < 1e-3f);
 		Assert.NotEqual (-10, final.transform.position.z);
 		Assert.Equal (32, tyre.eulerAngles.x, 2);
-		Assert.Equal (0.4f, paint.material.color.r, 3);
+		Assert.Equal (0.8f, paint.material.color.r, 3);
 		Assert.Equal (new Vector3 (1280, 720, 1), back.localScale);
 		Assert.Equal (144, tilt.position.x, 2);
 		Assert.False (pd.enabled);

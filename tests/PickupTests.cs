@@ -112,16 +112,17 @@ public class PickupTests : GameTest
 
 	[Theory]
 	[InlineData (typeof (CriminalPick), 1, "011 111 111")]
-	[InlineData (typeof (CriminalPick1), 4, "001 101 001 011 001")]
+	[InlineData (typeof (CriminalPick1), 4, "001 101 001 011 001", "1000 0000 0110 0100 0101")]
 	[InlineData (typeof (CriminalPick2), 2, "111 011 011")]
-	[InlineData (typeof (CriminalPick3), 4, "101 001 011 011 011")]
-	[InlineData (typeof (CriminalPick4), 4, "100 000 010 001 001")]
-	public void CriminalsArePickedAndDroppedInOrderWhilePoliceComeAndGo (Type script, int counter, string police)
+	[InlineData (typeof (CriminalPick3), 4, "101 001 011 001 001", "1000 0000 0110 0100 0101")]
+	[InlineData (typeof (CriminalPick4), 4, "100 000 010 001 001", "1000 0000 0110 0100 0101")]
+	public void CriminalsArePickedAndDroppedInOrderWhilePoliceComeAndGo (Type script, int counter, string police, string criminals = null)
 	{
 		Level (script);
 		Host.Frame ();
 		Func<string> cars = () => string.Concat (new [] { "PoliceCar", "PoliceCar1", "PoliceCar2" }.Select (c => On (c) ? "1" : "0"));
-		string seen = cars ();
+		Func<string> men = () => string.Concat (new [] { "Criminal", "Criminal1", "Criminal2", "Criminal3" }.Select (c => On (c) ? "1" : "0"));
+		string seen = cars (), shown = men ();
 		for (int i = 0; i < police.Length / 4; i++) {
 			Assert.True (On ("Navigator"));
 			Drive (i, 1.1f);
@@ -129,8 +130,11 @@ public class PickupTests : GameTest
 			Assert.Equal (40, Camera.main.fieldOfView);
 			Assert.Equal (i % 2 == 0, On ("SetAudiance"));
 			seen += " " + cars ();
+			shown += " " + men ();
 		}
 		Assert.Equal (police, seen);
+		if (criminals != null)
+			Assert.Equal (criminals, shown);
 		Assert.False (On ("Navigator") || On ("Criminal"));
 	}
 }

@@ -39,6 +39,7 @@ namespace UnityEngine
 				return parentTransform == null ? local : parentTransform.localToWorldMatrix * local;
 			}
 		}
+		public Matrix4x4 worldToLocalMatrix { get { return localToWorldMatrix.inverse; } }
 		public Vector3 position {
 			get { return parentTransform == null ? localPosition : parentTransform.localToWorldMatrix.MultiplyPoint3x4 (localPosition); }
 			set { localPosition = parentTransform == null ? value : parentTransform.localToWorldMatrix.inverse.MultiplyPoint3x4 (value); }
