@@ -111,12 +111,12 @@ public class PickupTests : GameTest
 	}
 
 	[Theory]
-	[InlineData (typeof (CriminalPick), 1, "011 111 111")]
+	[InlineData (typeof (CriminalPick), 1, "011 111 111", "1011 0011 0111")]
 	[InlineData (typeof (CriminalPick1), 4, "001 101 001 011 001", "1000 0000 0110 0100 0101")]
-	[InlineData (typeof (CriminalPick2), 2, "111 011 011")]
+	[InlineData (typeof (CriminalPick2), 2, "111 011 011", "1011 0011 0111")]
 	[InlineData (typeof (CriminalPick3), 4, "101 001 011 001 001", "1000 0000 0110 0100 0101")]
 	[InlineData (typeof (CriminalPick4), 4, "100 000 010 001 001", "1000 0000 0110 0100 0101")]
-	public void CriminalsArePickedAndDroppedInOrderWhilePoliceComeAndGo (Type script, int counter, string police, string criminals = null)
+	public void CriminalsArePickedAndDroppedInOrderWhilePoliceComeAndGo (Type script, int counter, string police, string criminals)
 	{
 		Level (script);
 		Host.Frame ();
@@ -133,8 +133,7 @@ public class PickupTests : GameTest
 			shown += " " + men ();
 		}
 		Assert.Equal (police, seen);
-		if (criminals != null)
-			Assert.Equal (criminals, shown);
+		Assert.Equal (criminals, shown);
 		Assert.False (On ("Navigator") || On ("Criminal"));
 	}
 }
