@@ -1,7 +1,6 @@
 using UnityEngine;
 
 /// <summary>
-/// Written for this project in place of the game's missing class, from what its callers ask of it.
 /// Sets this object's Animator parameters for the idle and sitting poses.
 /// </summary>
 public class Actions : MonoBehaviour

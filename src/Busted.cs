@@ -1,7 +1,6 @@
 using UnityEngine;
 
 /// <summary>
-/// Written for this project in place of the game's missing class, from what its callers ask of it.
 /// Sits on a police car. While it is enabled, the car coming within 12 units of the player's car
 /// (the object tagged "Player") busts the player through EnteringCollider.Busted, a single time.
 /// MovePolice and MeasuringDistance switch it on and off.

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 /// <summary>
-/// Written for this project in place of the game's missing class, from what its callers ask of it.
 /// While enabled, moves this object's local position by a small random offset every frame.
 /// Disabling it puts the local position back where it was when the shaking began.
 /// </summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 /// <summary>
-/// Written for this project in place of the game's missing class, from what its callers ask of it.
 /// Drives this object along a smooth path through the children of SplineRoot, in their order, over
 /// Duration seconds. The SplineInterpolator beside it does the moving; this sets it up the first time
 /// the controller is enabled. Disabling either component stops the object where it is, and enabling

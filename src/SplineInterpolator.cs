@@ -1,7 +1,6 @@
 using UnityEngine;
 
 /// <summary>
-/// Written for this project in place of the game's missing class, from what its callers ask of it.
 /// Moves this object along a Catmull-Rom curve through the nodes its SplineController gives it, and
 /// reads the controller's Duration, WrapMode and OrientationMode as it goes. It moves only while both
 /// it and the controller are enabled.

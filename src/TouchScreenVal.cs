@@ -1,7 +1,6 @@
 using UnityEngine;
 
 /// <summary>
-/// Written for this project in place of the game's missing class, from what MovementScript asks of it.
 /// A touch area on the screen. As a stick it gives a touch's offset from the area's centre; as a drag
 /// area it gives how far a touch in it moved this frame.
 /// The bool on both methods: true counts only a touch that moved this frame, false also one held still.
