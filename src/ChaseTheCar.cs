@@ -10,7 +10,7 @@ public class ChaseTheCar : MonoBehaviour {
     private LabelsScipt6 labelsScript;
     private EnteringCollider enteringCollider;
     private void Start() {
-        enteringCollider = FindObjectOfType(typeof(EnteringCollider)) as EnteringCollider; ;
+        enteringCollider = FindObjectOfType(typeof(EnteringCollider)) as EnteringCollider;
         labelsScript = FindObjectOfType(typeof(LabelsScipt6)) as LabelsScipt6;
         OneTime = true;
     }

@@ -49,9 +49,7 @@ public class DB : MonoBehaviour {
         return www;
     }
     
-	private 
-
-    IEnumerator WaitForRequest(WWW www){
+    private IEnumerator WaitForRequest(WWW www){
 
 
         yield return www;
@@ -59,14 +57,9 @@ public class DB : MonoBehaviour {
         // check for errors
         if (www.error == null){
             
-            string dataString = string.Empty;
+            string dataString = www.text;
             
-            dataString = www.text;
-            
-            string[] splitDataString = null;
-            
-            
-            splitDataString = dataString.Split (',');
+            string[] splitDataString = dataString.Split (',');
             
             
             PlayerPrefs.SetString ("onLoad", splitDataString[onLoadPlace]);

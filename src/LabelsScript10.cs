@@ -153,11 +153,11 @@ public class LabelsScript10 : MonoBehaviour
 				}
 			} else {
 				if (!activateFinalPoint) {
-					UnityEngine.GUI.Label (new Rect (Screen.width * 0.36f, Screen.height * 0.15f, Screen.width * 0.3f, Screen.height * 0.1f),
+					GUI.Label (new Rect (Screen.width * 0.36f, Screen.height * 0.15f, Screen.width * 0.3f, Screen.height * 0.1f),
 					                       "Cops are after You\nLose them!", guiStyle);
 				} else {
 					PlayerPrefs.SetInt ("Counter", 2);
-					UnityEngine.Debug.Log ("Im here");
+					Debug.Log ("Im here");
 					magicEffectDist.SetActive (true);
 					distance = Vector3.Distance (magicEffectDist.transform.position, player.transform.position);
 					

@@ -184,7 +184,7 @@ public class RoadCarMovement : MonoBehaviour {
 				if(this.gameObject.tag == "Jeep" && counter == 2)
 				{
 					Destroy(gameObject);
-					GameObject p = (GameObject) Instantiate(jeepCar, point1[0].transform.position , point1[0].transform.rotation);
+					Instantiate(jeepCar, point1[0].transform.position , point1[0].transform.rotation);
 				}
 
 

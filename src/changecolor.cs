@@ -3,8 +3,8 @@ using UnityEngine;
 public class changecolor : MonoBehaviour
 {
     public Renderer rend;
-    public Color colorStart = default(Color);
-    public Color colorEnd = default(Color);
+    public Color colorStart;
+    public Color colorEnd;
     public float duration = 2.0f;
 
     // Use this for initialization
