@@ -4,7 +4,7 @@ using UnityEngine;
 /// Watches the distance to the "CivilCar" object. DiePlayer drops the "MafiaCamera" and ends play.
 /// </summary>
 public class DieScript : MonoBehaviour {
-	private GameObject collision;
+	private GameObject civilCar;
 	private float distance;
 	private bool oneTime;
 	public GameObject dead;
@@ -18,7 +18,7 @@ public class DieScript : MonoBehaviour {
 	public static bool gameOver;
 	// Use this for initialization
 	void Start () {
-		collision = GameObject.FindGameObjectWithTag ("CivilCar");
+		civilCar = GameObject.FindGameObjectWithTag ("CivilCar");
 		oneTime = true;
 		camera = GameObject.FindGameObjectWithTag ("MafiaCamera");
 		// The camera collider stays off until DiePlayer turns on gravity and the collider
@@ -37,7 +37,7 @@ public class DieScript : MonoBehaviour {
 	void Update () {
 		if (!gameOver) {
 			if (oneTime) {
-				distance = Vector3.Distance (collision.transform.position, gameObject.transform.position);
+				distance = Vector3.Distance (civilCar.transform.position, gameObject.transform.position);
 			}
 			if (distance < 2f && oneTime) {
 			}

@@ -5,7 +5,7 @@ public class InstantiatePoliceCar : MonoBehaviour {
 	public GameObject InstantiateCar;
 	int counter = 0;
 	public static bool destroyCar;
-	GameObject playersCar;
+	GameObject policeCar;
 
 	bool initializeCar;
 
@@ -13,7 +13,7 @@ public class InstantiatePoliceCar : MonoBehaviour {
 	void Start () {
 		initializeCar = false;
 		counter = 0;
-		playersCar = GameObject.FindGameObjectWithTag("PoliceCarFront");
+		policeCar = GameObject.FindGameObjectWithTag("PoliceCarFront");
 		pointsPlayerCar = new Vector3[15];
 		// Samples every second into slots 0–13 in turn, so slot 0 is rewritten at 1s, 15s, 29s,
 		// and so on.
@@ -38,7 +38,7 @@ public class InstantiatePoliceCar : MonoBehaviour {
 		// Only slot 0 is read. For example, at 10s the car goes to this object's position at 1s
 		// plus (18, 3, 0).
 		if (initializeCar)
-		   {playersCar.transform.position = pointsPlayerCar[0]+new Vector3(8f, 3f, 0f);
+		   {policeCar.transform.position = pointsPlayerCar[0]+new Vector3(8f, 3f, 0f);
 			initializeCar = false;}
 	}
 }

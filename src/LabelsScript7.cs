@@ -124,8 +124,8 @@ public class LabelsScript7 : MonoBehaviour
 					magicEffect.SetActive (false);
 					mafia.SetActive (false);
 					                
-					GameObject k = (GameObject)Instantiate (playerAnimate, bombPlantingPoint.transform.position, bombPlantingPoint.transform.rotation);
-					Destroy (k, 3.0f);
+					GameObject animatedPlayer = (GameObject)Instantiate (playerAnimate, bombPlantingPoint.transform.position, bombPlantingPoint.transform.rotation);
+					Destroy (animatedPlayer, 3.0f);
 
 					oneTime = false;
 					timerClass.SetActive (true);
@@ -152,16 +152,16 @@ public class LabelsScript7 : MonoBehaviour
 				if (!activateFinalPoint) {
 					if (!enteringCollider.makeChild) {
 
-						float sexyrate = Vector3.Distance (bombPlantingPoint.transform.position, transform.position);
-						if (sexyrate < 60) {
+						float distanceToBomb = Vector3.Distance (bombPlantingPoint.transform.position, transform.position);
+						if (distanceToBomb < 60) {
 							GUI.Label (new Rect (Screen.width * 0.23f, Screen.height * 0.15f, Screen.width * 0.3f, Screen.height * 0.1f), "Get Out From Blast Radius and\npush the button", guiStyle);	
 						} else {
 							GUI.Label (new Rect (Screen.width * 0.33f, Screen.height * 0.15f, Screen.width * 0.3f, Screen.height * 0.1f), "Push the Bomb button Now", guiStyle);
 							PushingtheButton.buttonAppear = true;
 						}
 					} else {
-						float sexyrate = Vector3.Distance (bombPlantingPoint.transform.position, mafia.transform.position);
-						if (sexyrate < 60) {
+						float distanceToBomb = Vector3.Distance (bombPlantingPoint.transform.position, mafia.transform.position);
+						if (distanceToBomb < 60) {
 							GUI.Label (new Rect (Screen.width * 0.27f, Screen.height * 0.15f, Screen.width * 0.3f, Screen.height * 0.1f), "Get to the Car and Move Out", guiStyle);	
 						} else {
 							GUI.Label (new Rect (Screen.width * 0.33f, Screen.height * 0.15f, Screen.width * 0.3f, Screen.height * 0.1f), "Push the Button Now", guiStyle);

@@ -44,7 +44,7 @@ public class LabelsScript8 : MonoBehaviour
 	private bool stoptheCar;
 	public Texture loading;
 	private bool showLoading;
-	private float distanceBomb;
+	private float distanceToPaintShop;
 	public Material changeColor;
 	private GameObject sports;
 
@@ -179,9 +179,9 @@ public class LabelsScript8 : MonoBehaviour
 					if (!enteringCollider.makeChild) {
 
 						if (magic3.activeInHierarchy) {
-							distanceBomb = Vector3.Distance (magic3.transform.position, transform.position);
+							distanceToPaintShop = Vector3.Distance (magic3.transform.position, transform.position);
 						}
-						if (distanceBomb < 10) {
+						if (distanceToPaintShop < 10) {
 							timerClass.SetActive (false);
 							stoptheCar = true;
 							magic3.SetActive (false);
@@ -200,9 +200,9 @@ public class LabelsScript8 : MonoBehaviour
 						}
 
 						if (!stoptheCar) {
-							if (distanceBomb > 20) {
+							if (distanceToPaintShop > 20) {
 								GUI.Label (new Rect (Screen.width * 0.03f, Screen.height * 0.15f, Screen.width * 0.3f, Screen.height * 0.1f), "Get to the Paint Shop and Change the Color of the\nCar Be aware of the Cops", guiStyle);
-							} else if (distanceBomb < 20f && distanceBomb > 10f) {
+							} else if (distanceToPaintShop < 20f && distanceToPaintShop > 10f) {
 								GUI.Label (new Rect (Screen.width * 0.33f, Screen.height * 0.15f, Screen.width * 0.3f, Screen.height * 0.1f), "Get inside the Target", guiStyle);	
 							}	
 						}

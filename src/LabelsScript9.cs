@@ -150,10 +150,10 @@ public class LabelsScript9 : MonoBehaviour
 				if (enteringCollider.makeChild && distance < 5.0f) {
 					magicEffect.SetActive (false);
 					mafia.SetActive (false);
-					GameObject cameraInstance = Instantiate (playerAnimate, bombPlantingPoint.transform.position, bombPlantingPoint.transform.rotation) as GameObject;
-					Destroy (cameraInstance, 3.0f);
-					GameObject cameraInstance2=Instantiate(CameraRotate,audioEffects.transform.position,audioEffects.transform.rotation) as GameObject;
-					Destroy(cameraInstance2,3.0f);
+					GameObject animatedPlayer = Instantiate (playerAnimate, bombPlantingPoint.transform.position, bombPlantingPoint.transform.rotation) as GameObject;
+					Destroy (animatedPlayer, 3.0f);
+					GameObject rotatingCamera=Instantiate(CameraRotate,audioEffects.transform.position,audioEffects.transform.rotation) as GameObject;
+					Destroy(rotatingCamera,3.0f);
 					timerClass.SetActive (false);
 					// Both 3 s delays match the 3 s lifetime of the two cutscene objects above, so
 					// the car and the mafia return just as those objects are destroyed.

@@ -15,7 +15,7 @@ public class PushingtheButton : MonoBehaviour
 		public GameObject cameraPoint;
 		private EnteringCollider enteringCollider;
 		private GameObject cameraIns;
-		private bool carCamera2;
+		private bool carCameraHidden;
 		private MovementScript movement;
 		public GameObject buttons;
 		private bool oneTime;
@@ -52,7 +52,7 @@ public class PushingtheButton : MonoBehaviour
 				enteringCollider.enabled = true;
 				// Removes the temporary camera before the hidden one comes back.
 				Destroy (cameraIns);
-				if (carCamera2) {
+				if (carCameraHidden) {
 
 			carCamera.SetActive (true);
 			buttons.SetActive(true);
@@ -84,13 +84,13 @@ public class PushingtheButton : MonoBehaviour
 								// EnableControls are turned off.
 								if (enteringCollider.makeChild) {
 										mafiaCamera.SetActive (false);
-					// carCamera2 records which camera was hidden, so RecoverCamera restores the
+					// carCameraHidden records which camera was hidden, so RecoverCamera restores the
 					// same one.
-					carCamera2 = false;
+					carCameraHidden = false;
 										movement.enabled = false;
 								} else {
 					carCamera.SetActive(false);
-					carCamera2 = true;
+					carCameraHidden = true;
 										buttons.SetActive(false);
 					PlayerPrefs.SetInt ("EnableControls", 0);
 								}

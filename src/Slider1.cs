@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Slider1 : MonoBehaviour {
 
-	int tilting;
+	int sensitivity;
 
 	// Use this for initialization
 	void Start () {
@@ -14,16 +14,16 @@ public class Slider1 : MonoBehaviour {
 		
 		// A positive Sens multiplies the tilt and a negative one divides it: 3 triples it, -2
 		// halves it. 0 gives no movement.
-		tilting = PlayerPrefs.GetInt("Sens");
+		sensitivity = PlayerPrefs.GetInt("Sens");
 		
-		if(tilting >= 0)
+		if(sensitivity >= 0)
 		{
-			transform.Translate(Input.acceleration.x * tilting ,0 , 0);
+			transform.Translate(Input.acceleration.x * sensitivity ,0 , 0);
 		}
 		
-		else if(tilting < 0)
+		else if(sensitivity < 0)
 		{
-			transform.Translate(Input.acceleration.x / -tilting,0 , 0);
+			transform.Translate(Input.acceleration.x / -sensitivity,0 , 0);
 		}
 
 	}

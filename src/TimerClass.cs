@@ -42,24 +42,24 @@ public class TimerClass : MonoBehaviour {
 		guiStyle.fontSize= 50;
 		guiStyle.normal.textColor = Color.white;
 
-		// For example, timer 125.7 gives f1 = 2 and f2 = 5, drawn as "2:05".
-		float f1 = Mathf.Floor (timer / 60f);
-		float f2 = Mathf.Floor (timer % 60f);
+		// For example, timer 125.7 gives minutes = 2 and seconds = 5, drawn as "2:05".
+		float minutes = Mathf.Floor (timer / 60f);
+		float seconds = Mathf.Floor (timer % 60f);
 
 
 		// Hidden while paused or after time runs out.
 		if(!GUIManager.pause && timer > 0)
 		{
-			if(f2 > 9)
+			if(seconds > 9)
 			{
-				GUI.Label (new Rect(Screen.width*0.5f,Screen.height*0.05f,Screen.width*0.5f, Screen.height*0.2f), " " + f2.ToString (), guiStyle);
+				GUI.Label (new Rect(Screen.width*0.5f,Screen.height*0.05f,Screen.width*0.5f, Screen.height*0.2f), " " + seconds.ToString (), guiStyle);
 			}
 			else
 			{
-				GUI.Label (new Rect(Screen.width*0.515f,Screen.height*0.05f,Screen.width*0.51f, Screen.height*0.2f), "0" + f2.ToString (), guiStyle);
+				GUI.Label (new Rect(Screen.width*0.515f,Screen.height*0.05f,Screen.width*0.51f, Screen.height*0.2f), "0" + seconds.ToString (), guiStyle);
 			}
 			
-			GUI.Label (new Rect(Screen.width*0.465f,Screen.height*0.05f,Screen.width*0.5f, Screen.height*0.2f), " " + f1.ToString () + ":", guiStyle);
+			GUI.Label (new Rect(Screen.width*0.465f,Screen.height*0.05f,Screen.width*0.5f, Screen.height*0.2f), " " + minutes.ToString () + ":", guiStyle);
 		}
 	}
 }

@@ -1,12 +1,12 @@
 using UnityEngine;
 
 public class rotatecamera : MonoBehaviour {
-	GameObject enemy;
+	GameObject cameraRotate;
 	GameObject mafia;
 	  
 	// Use this for initialization
 	void Start () {
-		enemy = GameObject.FindGameObjectWithTag("CameraRotate");
+		cameraRotate = GameObject.FindGameObjectWithTag("CameraRotate");
 		mafia = GameObject.FindGameObjectWithTag("HandsUp");
 		Invoke ("LookAt", 3f);
 	}
@@ -15,9 +15,9 @@ public class rotatecamera : MonoBehaviour {
 	void Update () {
 		// Each frame the camera faces HandsUp, strafes 1 unit/s on its local X, then yaws 10
 		// degrees/s, so it circles while aimed at the target.
-		enemy.transform.LookAt (mafia.transform.position);
-		enemy.transform.Translate (Time.smoothDeltaTime * 1, 0f,0f);
-		enemy.transform.Rotate (0f, Time.smoothDeltaTime * 10, 0f);
+		cameraRotate.transform.LookAt (mafia.transform.position);
+		cameraRotate.transform.Translate (Time.smoothDeltaTime * 1, 0f,0f);
+		cameraRotate.transform.Rotate (0f, Time.smoothDeltaTime * 10, 0f);
 	}
 	void LookAt(){
 		

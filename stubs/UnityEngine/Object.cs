@@ -13,8 +13,8 @@ namespace UnityEngine
 
 		public static bool operator == (Object a, Object b)
 		{
-			bool an = a is null || a.destroyed, bn = b is null || b.destroyed;
-			return an || bn ? an && bn : ReferenceEquals (a, b);
+			bool aNull = a is null || a.destroyed, bNull = b is null || b.destroyed;
+			return aNull || bNull ? aNull && bNull : ReferenceEquals (a, b);
 		}
 		public static bool operator != (Object a, Object b) { return !(a == b); }
 		public static implicit operator bool (Object o) { return !(o is null) && !o.destroyed; }
